@@ -59,7 +59,7 @@ namespace LagHelper {
 
             // Points inside the unit circle over points in the 2-by-2 square approach pi/4, so 4
             // times the ratio estimates pi; 785 hits of 1000 gives 3.14.
-            return (float)(4 * circlePoints) / (float)accuracy;
+            return (float)(4L * circlePoints) / (float)accuracy;
         }
     }
 }
