@@ -15,7 +15,7 @@ namespace LagHelper {
         }
 
         private void VirtualButton_ConsumeBuffer(On.Monocle.VirtualButton.orig_ConsumeBuffer orig, VirtualButton self) {
-            float pie = (float)(4f * calculatePi(3000000));
+            float pie = 4f * calculatePi(3000000);
                 
             Console.WriteLine("4*Pi is about " + pie.ToString());
             // The original runs after the estimate, so the buffer is still consumed and only
@@ -24,8 +24,8 @@ namespace LagHelper {
         }
 
         private void Engine_Update(On.Monocle.Engine.orig_Update orig, Engine self, GameTime gameTime) {
-            float pie = (float)(calculatePi(130000));
-            float taur = (float)(2f * calculatePi(130000));
+            float pie = calculatePi(130000);
+            float taur = 2f * calculatePi(130000);
 
             Console.WriteLine("Pi is about " + pie.ToString());
             Console.WriteLine("Tau is about " + taur.ToString());
@@ -59,7 +59,7 @@ namespace LagHelper {
 
             // Points inside the unit circle over points in the 2-by-2 square approach pi/4, so 4
             // times the ratio estimates pi; 785 hits of 1000 gives 3.14.
-            return (float)(4L * circlePoints) / (float)accuracy;
+            return (float)(4L * circlePoints) / accuracy;
         }
     }
 }
