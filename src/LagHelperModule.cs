@@ -46,7 +46,7 @@ namespace LagHelper {
             Vector2 newPoint;
 
             for (int i = 0; i < accuracy; i++) {
-                newPoint = new Vector2(Calc.NextFloat(rand, 2f) - 1f, Calc.NextFloat(rand, 2f) - 1f);
+                newPoint = new Vector2(rand.NextFloat(2f) - 1f, rand.NextFloat(2f) - 1f);
 
                 if (newPoint.Length() <= 1f) {
                     circlePoints++;
